@@ -40,6 +40,8 @@ namespace Undying.Interaction
             }
         }
 
+        public string GetInteractOptionTitle() => Description;
+
         public virtual string GetButtonString(IInteractTarget interactTarget) => ButtonString;
 
         public virtual bool CheckInteract(IInteractTarget interactTarget) => true;
