@@ -76,16 +76,14 @@ namespace Undying.Interaction
                     return 0;
                 }
 
-                // Despite the names these are plain distances, not squared; ordering is the same
-                // either way.
-                var squareDistance1 = Vector3.Distance(x.Entity.transform.position, center);
-                var squareDistance2 = Vector3.Distance(y.Entity.transform.position, center);
-                if (squareDistance1 > squareDistance2)
+                var distance1 = Vector3.Distance(x.Entity.transform.position, center);
+                var distance2 = Vector3.Distance(y.Entity.transform.position, center);
+                if (distance1 > distance2)
                 {
                     return 1;
                 }
 
-                if (squareDistance1 < squareDistance2)
+                if (distance1 < distance2)
                 {
                     return -1;
                 }
