@@ -1,8 +1,6 @@
 using System;
 using System.Threading;
 using UnityEngine;
-using UnityEngine.Serialization;
-using Cysharp.Threading.Tasks;
 
 namespace Undying.Interaction
 {
