@@ -19,8 +19,8 @@ namespace Undying.Interaction
         /// Subclasses must override this; converting an option calls it and throws otherwise.
         /// </summary>
         public virtual string Description => throw new NotImplementedException();
-        public virtual bool BusyCanInteract => default;
-        public virtual bool SneakCanInteract => default;
+        public virtual bool BusyCanInteract => false;
+        public virtual bool SneakCanInteract => false;
         public virtual bool Hide => false;
 
         public string Name
